@@ -18,7 +18,7 @@ namespace SystrayComponent.Helpers
 
         public static async Task SaveAsync<T>(string key,T Value)
         {
-            var m_logFolder = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "\\Logs\\"; ;
+            var m_logFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Logs") + Path.DirectorySeparatorChar; ;
             if (!Directory.Exists(m_logFolder))
             {
                 Directory.CreateDirectory(m_logFolder);
@@ -44,7 +44,7 @@ namespace SystrayComponent.Helpers
 
         public static async Task<T> ReadAsync<T>(string key)
         {
-            var m_file = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "\\Logs\\";
+            var m_file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Logs") + Path.DirectorySeparatorChar;
             if (Monitor.TryEnter(_SettingLock, 1000))
             {
                 var value = default(T);
