@@ -44,6 +44,7 @@ namespace SystrayComponent
                             {
                                string val =  js.Serialize(p.Value);
                                 subProyectos = js.Deserialize<dynamic>(val);
+                                pro.SubProyectos = new List<Proyecto>();
                             }
 
                             break;
