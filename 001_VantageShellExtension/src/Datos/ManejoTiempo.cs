@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Web.Script.Serialization;
-using Windows.UI.Notifications;
 
 namespace SystrayComponent
 {

@@ -1,4 +1,3 @@
-using M2Mqtt;
 using Newtonsoft.Json;
 using System.Timers;
 using System.Windows.Forms;
