@@ -25,7 +25,7 @@ namespace SystrayComponent.Tests
 
         private Dictionary<string, object> Dia(string clave)
         {
-            var dia = (Dictionary<string, object>)tiempo.CargarDiccionarioTotal()[Hoy];
+            var dia = tiempo.ObtenerDiccionarioDiaTotal();
             return dia.ContainsKey(clave) ? (Dictionary<string, object>)dia[clave] : new Dictionary<string, object>();
         }
 
