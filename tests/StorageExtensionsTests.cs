@@ -55,6 +55,11 @@ namespace SystrayComponent.Tests
             File.Delete(navigationSwitch);
             Assert.True(await StorageExtensions.ReadAsync<bool>("NavigationSwitch"));
             Assert.True(File.Exists(navigationSwitch));
+
+            // A key kept through SaveAsync reads back its latest value, and reading adds no line
+            await StorageExtensions.SaveAsync("NavigationSwitch", false);
+            Assert.False(await StorageExtensions.ReadAsync<bool>("NavigationSwitch"));
+            Assert.Equal(2, File.ReadAllLines(navigationSwitch).Length);
         }
     }
 }

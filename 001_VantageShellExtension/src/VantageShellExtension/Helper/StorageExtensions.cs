@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using UWP_Refactor.Helpers;
@@ -51,6 +52,12 @@ namespace SystrayComponent.Helpers
                 try
                 {
                     var text = File.ReadAllText(m_file + key + FileExtension);
+                    // SaveAsync appends "yyyy-MM-dd HH:mm:ss - <json>" lines: the last one holds the value
+                    var saved = Regex.Match(text.TrimEnd(), @"(?:^|\n)\d{4}-\d\d-\d\d \d\d.\d\d.\d\d - ([^\n]*)$");
+                    if (saved.Success)
+                    {
+                        text = saved.Groups[1].Value;
+                    }
                     if (text != null)
                     {
                         value = await Json.ToObjectAsync<T>(text);
