@@ -38,10 +38,10 @@ namespace SystrayComponent
 
             if (diccionarioTotal.ContainsKey(fechaHoyDiccionario))
             {
-                object objActual = js.Serialize(diccionarioTotal[fechaHoyDiccionario]);
-                if(objActual != null && objActual.ToString().Length > 0)
+                string objActual = js.Serialize(diccionarioTotal[fechaHoyDiccionario]);
+                if(objActual != null && objActual.Length > 0)
                 {
-                    diccionarioDiaActual = js.Deserialize<Dictionary<string, Object>>(objActual.ToString());
+                    diccionarioDiaActual = js.Deserialize<Dictionary<string, Object>>(objActual);
                 }
                 
             }
@@ -76,18 +76,18 @@ namespace SystrayComponent
 
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
                
-                if (objAux != null && objAux.ToString().Length > 0)
+                if (objAux != null && objAux.Length > 0)
                 {
-                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
 
 
 
                     foreach (KeyValuePair<string, Object> disSesion in diccionarioSesiones)
                     {
                         string objsAux2 = js.Serialize(disSesion.Value);
-                        Dictionary<string, string> sesionesData = js.Deserialize<Dictionary<string, string>>(objsAux2.ToString());
+                        Dictionary<string, string> sesionesData = js.Deserialize<Dictionary<string, string>>(objsAux2);
 
                         //DEFINIMOS LA ULTIMA PARADA REALIZADA, PARA MOSTRAR EN EL MENU LA ULTIMA PARADA
                         if (Int32.Parse(disSesion.Key) >= keyMax)
@@ -114,10 +114,10 @@ namespace SystrayComponent
             System.Diagnostics.Debug.WriteLine("SYSTRAY ||||  CERRAR PARADA SIN CERRAR DIA (inicio): " + js.Serialize(diccionarioDiaActual));
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
-                if (objAux != null && objAux.ToString().Length > 0)
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                if (objAux != null && objAux.Length > 0)
                 {
-                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
                     Dictionary<string, Object> diccionarioSesionesAux = new Dictionary<string, Object>();
 
                     foreach (KeyValuePair<string, Object> disSesion in diccionarioSesiones)
@@ -153,10 +153,10 @@ namespace SystrayComponent
             bool result = false;
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
-                if (objAux != null && objAux.ToString().Length > 0)
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                if (objAux != null && objAux.Length > 0)
                 {
-                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
 
                     foreach (KeyValuePair<string, Object> disSesion in diccionarioSesiones)
                     {
@@ -183,12 +183,12 @@ namespace SystrayComponent
 
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
-                if (objAux != null && objAux.ToString().Length > 0)
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                if (objAux != null && objAux.Length > 0)
                 { 
                     long timeMillisecondsFinParada = DateTimeOffset.Now.ToUnixTimeMilliseconds();
                     long timeSecondsFinParada = timeMillisecondsFinParada / 1000;
-                    Dictionary<string, Object> diccionarioParadasDiarias = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    Dictionary<string, Object> diccionarioParadasDiarias = js.Deserialize<Dictionary<string, Object>>(objAux);
 
 
                     Dictionary<string, string> nuevaParada = new Dictionary<string, string>()
@@ -238,10 +238,10 @@ namespace SystrayComponent
 
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias") && appSettings.ReadSettings("sesion", "N") != "S")
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
-                if (objAux != null && objAux.ToString().Length > 0)
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                if (objAux != null && objAux.Length > 0)
                 {
-                    diccionarioParadasDiarias = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    diccionarioParadasDiarias = js.Deserialize<Dictionary<string, Object>>(objAux);
                 }
                 else
                 {
@@ -279,10 +279,10 @@ namespace SystrayComponent
 
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
-                if (objAux != null && objAux.ToString().Length > 0)
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                if (objAux != null && objAux.Length > 0)
                 {
-                    diccionarioParadasDiarias = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    diccionarioParadasDiarias = js.Deserialize<Dictionary<string, Object>>(objAux);
                 }
                 else
                 {
@@ -321,11 +321,11 @@ namespace SystrayComponent
 
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
 
-                if (objAux != null && objAux.ToString().Length > 0)
+                if (objAux != null && objAux.Length > 0)
                 {
-                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
                     ArrayList borrarSesionesIds = new ArrayList();
 
                     foreach (KeyValuePair<string, Object> disSesiones in diccionarioSesiones)
@@ -368,14 +368,14 @@ namespace SystrayComponent
 
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
 
-                if (objAux != null && objAux.ToString().Length > 0)
+                if (objAux != null && objAux.Length > 0)
                 {
 
 
                     ArrayList borrarSesionesIds = new ArrayList();
-                    var diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    var diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
 
                     foreach (KeyValuePair<string, Object> disSesiones in diccionarioSesiones)
                     {
@@ -403,10 +403,10 @@ namespace SystrayComponent
             bool result = false;
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
-                if (objAux != null && objAux.ToString().Length > 0)
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                if (objAux != null && objAux.Length > 0)
                 {
-                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    Dictionary<string, Object> diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
 
                     foreach (KeyValuePair<string, Object> disSesion in diccionarioSesiones)
                     {
@@ -427,11 +427,11 @@ namespace SystrayComponent
             Dictionary<string, Object> diccionarioDiaActual = ObtenerDiccionarioDiaTotal();
             if (diccionarioDiaActual.ContainsKey("diccionarioParadasDiarias"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioParadasDiarias"]);
                
-                if (objAux != null && objAux.ToString().Length > 0)
+                if (objAux != null && objAux.Length > 0)
                 { 
-                    var diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    var diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
                     ArrayList borrarSesionesIds = new ArrayList();
 
 
@@ -464,11 +464,11 @@ namespace SystrayComponent
 
             if (diccionarioDiaActual.ContainsKey("diccionarioProyectosDiarios"))
             {
-                object objAux = js.Serialize(diccionarioDiaActual["diccionarioProyectosDiarios"]);
+                string objAux = js.Serialize(diccionarioDiaActual["diccionarioProyectosDiarios"]);
 
-                if (objAux != null && objAux.ToString().Length > 0)
+                if (objAux != null && objAux.Length > 0)
                 {
-                    var diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux.ToString());
+                    var diccionarioSesiones = js.Deserialize<Dictionary<string, Object>>(objAux);
                     ArrayList borrarSesionesIds = new ArrayList();
 
                     foreach (KeyValuePair<string, Object> disSesiones in diccionarioSesiones)
@@ -491,13 +491,12 @@ namespace SystrayComponent
 
         public Dictionary<string,Object> RemoveObjectByKey(Dictionary<string, Object> diccionario, ArrayList keys)
         {
-            Dictionary<string, Object> diccionarioNew = diccionario;
             foreach (string key in keys)
             {
-                diccionarioNew.Remove(key);
+                diccionario.Remove(key);
             }
 
-            return diccionarioNew;
+            return diccionario;
         }
 
         public long SegundosActualizar()
@@ -524,9 +523,9 @@ namespace SystrayComponent
         {
 
             string time = "";
-            int hours = (int)(secs / 3600);
-            int minutes = (int)(secs % 3600) / 60;
-            int seconds = (int)(secs % 3600) % 60;
+            int hours = secs / 3600;
+            int minutes = secs % 3600 / 60;
+            int seconds = secs % 3600 % 60;
 
             if (hours < 10)
                 time += "0";
