@@ -24,7 +24,7 @@ namespace SystrayComponent
                 pro.PadresList = new List<string>();
                 foreach (KeyValuePair<string, object> p in subProyectos)
                 {
-                    switch (p.Key.ToString())
+                    switch (p.Key)
                     {
                         case "pro_id":
                             pro.Id = p.Value.ToString();
@@ -36,14 +36,12 @@ namespace SystrayComponent
                             pro.Nombre = p.Value.ToString();
                             break;
                         case "contadorSubProyectos":
-                            int num = Int32.Parse(p.Value.ToString());
-                            pro.SubProyectosCont = num;
+                            pro.SubProyectosCont = Int32.Parse(p.Value.ToString());
                             break;
                         case "subProyectos":
                             if (p.Value != null)
                             {
-                               string val =  js.Serialize(p.Value);
-                                subProyectos = js.Deserialize<dynamic>(val);
+                                subProyectos = js.Deserialize<dynamic>(js.Serialize(p.Value));
                                 pro.SubProyectos = new List<Proyecto>();
                             }
 
