@@ -83,7 +83,7 @@ namespace SystrayComponent
         {
             int total = LocalSettings.Values.Count();
             System.Diagnostics.Debug.WriteLine("||| SYS APP SETTINGS ||| -> countS: " + total);
-            return LocalSettings.Values.Count();
+            return total;
         }
 
         internal void debugS()
