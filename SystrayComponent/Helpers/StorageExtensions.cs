@@ -19,7 +19,7 @@ namespace SystrayComponent.Helpers
 
         public static async Task SaveAsync<T>(string key,T Value)
         {
-            var m_logFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Logs") + Path.DirectorySeparatorChar; ;
+            var m_logFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Logs") + Path.DirectorySeparatorChar;
             if (!Directory.Exists(m_logFolder))
             {
                 Directory.CreateDirectory(m_logFolder);
@@ -45,13 +45,13 @@ namespace SystrayComponent.Helpers
 
         public static async Task<T> ReadAsync<T>(string key)
         {
-            var m_file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Logs") + Path.DirectorySeparatorChar;
+            var m_logFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Logs") + Path.DirectorySeparatorChar;
             if (Monitor.TryEnter(_SettingLock, 1000))
             {
                 var value = default(T);
                 try
                 {
-                    var text = File.ReadAllText(m_file + key + FileExtension);
+                    var text = File.ReadAllText(m_logFolder + key + FileExtension);
                     // SaveAsync appends "yyyy-MM-dd HH:mm:ss - <json>" lines: the last one holds the value
                     var saved = Regex.Match(text.TrimEnd(), @"(?:^|\n)\d{4}-\d\d-\d\d \d\d.\d\d.\d\d - ([^\n]*)$");
                     if (saved.Success)
